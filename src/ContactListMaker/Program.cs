@@ -42,11 +42,10 @@ namespace ContactListMaker
                 Caption = "syncronization";
             }
 
-            // A missing data file only shows a message; execution goes on and a form still opens.
             if (File.Exists(Commands["file"]) == false)
             {
                 System.Windows.Forms.MessageBox.Show("No data file found. Contact list " + Caption.Trim() + " not completed." + ' ' + Commands["file"]);
-
+                return;
             }
             else if (Commands["sqlite"] == "" || Commands["sqlite"] == null)
             {
