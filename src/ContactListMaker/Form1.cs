@@ -210,11 +210,11 @@ namespace ContactListMaker
 
                                     if (picContent == null)
                                     {
-                                        sqlcmd.Parameters.AddWithValue("@pictureblob", new byte[1]);
+                                        sqlcmd.Parameters.AddWithValue("@PictureBlob", new byte[1]);
                                     }
                                     else
                                     {
-                                        sqlcmd.Parameters.AddWithValue("@pictureblob", picContent);
+                                        sqlcmd.Parameters.AddWithValue("@PictureBlob", picContent);
                                     }
                               }
                                 else if (hdrInfo[j].Trim().ToUpper() == fieldName[76].ToUpper())
@@ -239,7 +239,7 @@ namespace ContactListMaker
                         {
                                 if (fieldName[i].Trim().ToUpper() == fieldName[77].ToUpper())
                                 {
-                                    sqlcmd.Parameters.AddWithValue("@pictureblob", new byte[1]);
+                                    sqlcmd.Parameters.AddWithValue("@PictureBlob", new byte[1]);
                                 }
                                 else
                                 {
