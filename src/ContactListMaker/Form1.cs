@@ -37,38 +37,18 @@ namespace ContactListMaker
         }
 
         /// <summary>
-        /// Replaces the output database with a fresh one and loads the export into it. Line 1 holds
-        /// field names, line 2 display names, and an optional line 3 with #FMTDECIMAL holds decimal
-        /// settings; later lines are records.
+        /// Replaces the output database with a fresh one and loads the export into it through
+        /// ImportData.
         /// </summary>
         private void LoadData()   // The text file change to DATAVIEW data file
         {
             string fileToImport = @".\contact.txt";
             string[] args = System.Environment.GetCommandLineArgs();
             Arguments objArg = new Arguments(args);
-            
-
-            string[] pInfo = new string[200];
-            string[] hdrInfo = new string[200];
-            string[] colDisplayName = new string[200];
-
-            string[] decInfo = new string[10];
 
             string fileToCreate = @".\Contacts.cdb";
-            string tmp;
 
-            string isDelFile = "";
-
-            byte[] picContent;
-
-            int cntHdr = 0;
-
-
-            bool isMatch;
-
-            string dataValueTxt = "";
-
-            char[] delimitChars = {'|'};
+            int recordUpdated = 0;
 
             RecordAdded = 0;
 
@@ -84,11 +64,6 @@ namespace ContactListMaker
 
             }
 
-           
-            
-
-
-
             if (File.Exists(fileToImport) == false)
             {
                 MessageBox.Show("Import data file not exists. " + fileToImport);
@@ -98,11 +73,47 @@ namespace ContactListMaker
             // An existing output file is deleted, so every run starts from an empty database.
             if (File.Exists(fileToCreate)) { File.Delete(fileToCreate); }
 
-            SQLiteConnection.CreateFile(fileToCreate);
+            if (ImportData(fileToImport, fileToCreate, objArg["del"], fieldName, AppsType, VersionNo, progressBar1, false, ref RecordAdded, ref recordUpdated))
+            {
+                MessageBox.Show("Contact record created=" + RecordAdded.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Creates the database at pFileToCreate and loads the export into it. Line 1 holds field
+        /// names, line 2 display names, and an optional line 3 with #FMTDECIMAL holds decimal
+        /// settings; later lines are records. With pSync a record whose ID is already stored
+        /// replaces that contact and counts in pRecordUpdated; without it that record fails its
+        /// insert. Returns false when an error, already shown, ended the import.
+        /// </summary>
+        internal static bool ImportData(string pFileToImport, string pFileToCreate, string pIsDelFile, string[] pFieldName, string pAppsType, string pVersionNo, ProgressBar pProgressBar, bool pSync, ref int pRecordAdded, ref int pRecordUpdated)
+        {
+            string[] pInfo = new string[200];
+            string[] hdrInfo = new string[200];
+            string[] colDisplayName = new string[200];
+
+            string[] decInfo = new string[10];
+
+            string tmp;
+
+            byte[] picContent;
+
+            int cntHdr = 0;
+
+
+            bool isMatch;
+
+            bool isUpdate;
+
+            string dataValueTxt = "";
+
+            char[] delimitChars = {'|'};
+
+            SQLiteConnection.CreateFile(pFileToCreate);
 
             SQLiteConnection myConn = new SQLiteConnection();
 
-            myConn.ConnectionString = "Data Source=" + fileToCreate + ";Version=3";
+            myConn.ConnectionString = "Data Source=" + pFileToCreate + ";Version=3";
 
            
             
@@ -111,31 +122,33 @@ namespace ContactListMaker
             {
                 myConn.Open();
                 CreateDatabase(myConn);
-                CreateVersion(myConn, AppsType, VersionNo);
+                CreateVersion(myConn, pAppsType, pVersionNo);
 
                 SQLiteCommand sqlcmd = myConn.CreateCommand();
-                StreamReader r = new StreamReader(fileToImport);
+                StreamReader r = new StreamReader(pFileToImport);
 
-                progressBar1.Maximum = 0;
+                pProgressBar.Maximum = 0;
 
                 // This first pass only counts lines to size the progress bar, so the file is read
                 // twice.
                 while ((tmp = r.ReadLine()) != null)
                 {
-                    progressBar1.Maximum = progressBar1.Maximum + 1;
+                    pProgressBar.Maximum = pProgressBar.Maximum + 1;
 
                 } // End while ((tmp...
 
                 r.Close();
 
-                r = new StreamReader(fileToImport);
+                r = new StreamReader(pFileToImport);
 
 
 
 
-                RecordAdded = 0;
+                pRecordAdded = 0;
+                pRecordUpdated = 0;
 
                 sqlcmd.CommandText = "INSERT INTO contacts (ID, Name, CompanyName, Prefix, JobTitle,Informal, Department, ManagerName , AssistantName ,AssignTo,Type, Category, Source, SalesArea , LastName ,FirstName, OfficeLocation , Suffix ,BusinessAddress1 , BusinessAddress2,BusinessAddress3 , BusinessAddress4 , BusinessAddress5 , BusinessCity, BusinessState , BusinessPostCode, BusinessCountry , Phone1, Phone1Ext ,Phone2, Phone2Ext, Phone3, Phone3Ext, Phone4,Phone4Ext, Phone5, Phone5Ext, Phone6, Phone6Ext, Phone7, Phone7Ext, Phone8, Phone8Ext, Fax1,Fax2, Email1, Email2, Email3, Email4,Email5, BusinessWeb, PersonalWeb, Gender , MaritalStatus,Birthday , Anniversary, SpouseName , HomeAddress1, HomeAddress2, HomeAddress3, HomeCity , HomePostCode, HomeState , HomeCountry, Children1, Children2, Children3 , Children4, Children5,Children6, DateAdded , DateUpdated, TimeAdded,TimeUpdated, AddedBy,UpdatedBy, Notes, PictureBlob,User01, User02, User03, User04, User05, User06,User07, User08, User09, User10, User11, User12,User13, User14, User15, User16, User17, User18,User19, User20, User21, User22, User23, User24,User25, User26, User27, User28, User29, User30,User31, User32, User33, User34, User35, User36,User37, User38, User39, User40, Number01, Number02,Number03, Number04, Number05, Number06, Number07, Number08,Number09, Number10, Date01, Date02, Date03, Date04,Date05, Flag01, Flag02, Flag03, Flag04, Flag05,Flag06, Flag07, Flag08, Flag09, Flag10, Flag11,Flag12, Flag13, Flag14, Flag15, Flag16, Flag17,Flag18, Flag19, Flag20,CategoryCode,  SourceCode, TypeCode, Oid, Tran_no , Com_oid) VALUES (@ID, @Name, @CompanyName, @Prefix, @JobTitle,@Informal, @Department, @ManagerName , @AssistantName ,@AssignTo,@Type, @Category, @Source, @SalesArea , @LastName ,@FirstName, @OfficeLocation , @Suffix ,@BusinessAddress1 , @BusinessAddress2,@BusinessAddress3 , @BusinessAddress4 , @BusinessAddress5 , @BusinessCity, @BusinessState , @BusinessPostCode, @BusinessCountry , @Phone1, @Phone1Ext ,@Phone2, @Phone2Ext, @Phone3, @Phone3Ext, @Phone4,@Phone4Ext, @Phone5, @Phone5Ext, @Phone6, @Phone6Ext, @Phone7, @Phone7Ext, @Phone8, @Phone8Ext, @Fax1,@Fax2, @Email1, @Email2, @Email3, @Email4,@Email5, @BusinessWeb, @PersonalWeb, @Gender , @MaritalStatus,@Birthday , @Anniversary, @SpouseName , @HomeAddress1, @HomeAddress2, @HomeAddress3, @HomeCity , @HomePostCode, @HomeState , @HomeCountry, @Children1, @Children2, @Children3 , @Children4, @Children5,@Children6, @DateAdded , @DateUpdated, @TimeAdded,@TimeUpdated, @AddedBy,@UpdatedBy, @Notes, @PictureBlob,@User01, @User02, @User03, @User04, @User05, @User06,@User07, @User08, @User09, @User10, @User11, @User12,@User13, @User14, @User15, @User16, @User17, @User18,@User19, @User20, @User21, @User22, @User23, @User24,@User25, @User26, @User27, @User28, @User29, @User30,@User31, @User32, @User33, @User34, @User35, @User36,@User37, @User38, @User39, @User40, @Number01, @Number02,@Number03, @Number04, @Number05, @Number06, @Number07, @Number08,@Number09, @Number10, @Date01, @Date02, @Date03, @Date04,@Date05, @Flag01, @Flag02, @Flag03, @Flag04, @Flag05,@Flag06, @Flag07, @Flag08, @Flag09, @Flag10, @Flag11,@Flag12, @Flag13, @Flag14, @Flag15, @Flag16, @Flag17,@Flag18, @Flag19, @Flag20,@CategoryCode,  @SourceCode, @TypeCode, @Oid, @Tran_no , @Com_oid)";
+                string insertSQL = sqlcmd.CommandText;
 
                 while ((tmp = r.ReadLine()) != null)
                 {
@@ -173,7 +186,7 @@ namespace ContactListMaker
 
                     cntHdr++;
 
-                    progressBar1.PerformStep();
+                    pProgressBar.PerformStep();
 
                     // Lets the window repaint every tenth line during a long import.
                     if (cntHdr % 10 == 0) { Application.DoEvents(); }
@@ -183,10 +196,10 @@ namespace ContactListMaker
                     // Every known field gets a parameter for each row, blank when the export has
                     // no such column, so all the INSERT placeholders are bound. AddWithValue
                     // re-adds names for each row.
-                    for (int i = 0; i < fieldName.Length; i++)
+                    for (int i = 0; i < pFieldName.Length; i++)
                     {
                         isMatch = false;
-                        if (fieldName[i].Trim() == "" || fieldName[i] == null)
+                        if (pFieldName[i].Trim() == "" || pFieldName[i] == null)
                         {
                             break;
                         }
@@ -199,10 +212,10 @@ namespace ContactListMaker
                                 break;
                             }
 
-                            if (hdrInfo[j].ToUpper().Trim() == fieldName[i].ToUpper())
+                            if (hdrInfo[j].ToUpper().Trim() == pFieldName[i].ToUpper())
                             {
 
-                                if (hdrInfo[j].Trim().ToUpper() == fieldName[77].ToUpper())
+                                if (hdrInfo[j].Trim().ToUpper() == pFieldName[77].ToUpper())
                                 {
                                     // The picture column holds a file path; a missing file stores
                                     // a one-byte empty blob instead of null.
@@ -217,18 +230,18 @@ namespace ContactListMaker
                                         sqlcmd.Parameters.AddWithValue("@PictureBlob", picContent);
                                     }
                               }
-                                else if (hdrInfo[j].Trim().ToUpper() == fieldName[76].ToUpper())
+                                else if (hdrInfo[j].Trim().ToUpper() == pFieldName[76].ToUpper())
                                 {  // NOTES
                                     // In notes, "+--+" is a line break and "+##+" an escaped pipe,
                                     // so notes can span lines and hold the delimiter.
                                     dataValueTxt = pInfo[j].Replace("+--+", System.Environment.NewLine);
                                     dataValueTxt = dataValueTxt.Replace("+##+", "|");
-                                    sqlcmd.Parameters.AddWithValue("@" + fieldName[i].Trim(), dataValueTxt);
+                                    sqlcmd.Parameters.AddWithValue("@" + pFieldName[i].Trim(), dataValueTxt);
                                 }
                                 else
                                 {
                                    dataValueTxt = pInfo[j].Replace("+##+", "|");
-                                   sqlcmd.Parameters.AddWithValue("@" + fieldName[i].Trim(), dataValueTxt);
+                                   sqlcmd.Parameters.AddWithValue("@" + pFieldName[i].Trim(), dataValueTxt);
                                 }
 
                                 isMatch = true;
@@ -237,13 +250,13 @@ namespace ContactListMaker
                         }
                         if (isMatch == false)
                         {
-                                if (fieldName[i].Trim().ToUpper() == fieldName[77].ToUpper())
+                                if (pFieldName[i].Trim().ToUpper() == pFieldName[77].ToUpper())
                                 {
                                     sqlcmd.Parameters.AddWithValue("@PictureBlob", new byte[1]);
                                 }
                                 else
                                 {
-                                    sqlcmd.Parameters.AddWithValue("@" + fieldName[i].Trim(), "");
+                                    sqlcmd.Parameters.AddWithValue("@" + pFieldName[i].Trim(), "");
                                 }
                         }
                     }
@@ -253,8 +266,17 @@ namespace ContactListMaker
                     // row to have at least two columns.
                     try
                     {
+                        // In a synchronisation the later line of a stored ID replaces that contact.
+                        isUpdate = false;
+                        if (pSync)
+                        {
+                            sqlcmd.CommandText = "DELETE FROM contacts WHERE ID = @ID";
+                            isUpdate = sqlcmd.ExecuteNonQuery() > 0;
+                            sqlcmd.CommandText = insertSQL;
+                        }
+
                         sqlcmd.ExecuteNonQuery();
-                        RecordAdded++;
+                        if (isUpdate) { pRecordUpdated++; } else { pRecordAdded++; }
 
                     }
                     catch (Exception err)
@@ -268,7 +290,7 @@ namespace ContactListMaker
 
                 // Settings use the header lines, so they are written after all rows even when some
                 // rows fail.
-                CreateSetting(myConn, hdrInfo, colDisplayName);
+                CreateSetting(myConn, hdrInfo, colDisplayName, pFieldName);
                 CreateSettingDecimalPlace(myConn, decInfo);
 
               
@@ -278,21 +300,19 @@ namespace ContactListMaker
 
                 // The source file is deleted only when del is exactly "Y" and the import ran this
                 // far.
-                isDelFile = objArg["del"];
-
-                if (isDelFile == "Y" && File.Exists(fileToImport))
+                if (pIsDelFile == "Y" && File.Exists(pFileToImport))
                 {
-                    File.Delete(fileToImport);
+                    File.Delete(pFileToImport);
                 }
-
-                MessageBox.Show("Contact record created=" + RecordAdded.ToString());
 
             }
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
-
+                return false;
             }
+
+            return true;
 
 
 
@@ -373,7 +393,7 @@ namespace ContactListMaker
         /// Builds the three tables and their unique indexes; a second ID that is the same fails its
         /// insert.
         /// </summary>
-        private void CreateDatabase(SQLiteConnection pConn)
+        private static void CreateDatabase(SQLiteConnection pConn)
         {
 
             string[] cmdSQLStatement = new string[6];
@@ -401,7 +421,7 @@ namespace ContactListMaker
 
         }
 
-        private void CreateVersion(SQLiteConnection pConn, string pAppsType, string pVersionNo)
+        private static void CreateVersion(SQLiteConnection pConn, string pAppsType, string pVersionNo)
         {
 
             SQLiteCommand sqlcmd = pConn.CreateCommand();
@@ -419,7 +439,7 @@ namespace ContactListMaker
         /// One type-101 row per header column gives its display name and order. Notes, picture and
         /// fields 156 to 158 get order 0, and the rest are numbered from 1 in file order.
         /// </summary>
-        private void CreateSetting(SQLiteConnection pConn, string[] phdrInfo, string[] pcolDisplayName)
+        private static void CreateSetting(SQLiteConnection pConn, string[] phdrInfo, string[] pcolDisplayName, string[] pFieldName)
         {
             bool isFound;
             int colOrder;
@@ -447,16 +467,16 @@ namespace ContactListMaker
 
 
 
-                 for (int j = 0; j <fieldName.Length; j++)
+                 for (int j = 0; j <pFieldName.Length; j++)
                     {
-                        if (fieldName[j].Trim() == "" || fieldName[j] == null)
+                        if (pFieldName[j].Trim() == "" || pFieldName[j] == null)
                         {
                             break;
                         }
 
                         // Only the fields listed in SkipField get order 0; unknown columns are
                         // numbered like shown ones.
-                        if (phdrInfo[i].ToUpper().Trim() == fieldName[j].ToUpper() && SkipField(j) != 0) 
+                        if (phdrInfo[i].ToUpper().Trim() == pFieldName[j].ToUpper() && SkipField(j) != 0) 
                         {
                             isFound = true;
                             break;
@@ -489,7 +509,7 @@ namespace ContactListMaker
         /// Joins the values after the #FMTDECIMAL marker into one comma-separated type-104 row. For
         /// example, "#FMTDECIMAL|2|0" gives "2,0". Nothing is written if there are none.
         /// </summary>
-        private void CreateSettingDecimalPlace(SQLiteConnection pConn, string[] pDec)
+        private static void CreateSettingDecimalPlace(SQLiteConnection pConn, string[] pDec)
         {
             string pDecField = "";
 
@@ -535,7 +555,7 @@ namespace ContactListMaker
         /// Returns 1 for fields left out of the contact list layout (notes, picture and 156 to
         /// 158), else 0.
         /// </summary>
-        public int SkipField(int pFieldNo)
+        public static int SkipField(int pFieldNo)
         {
 
             // Fields that are not displayed in the Contact List setting

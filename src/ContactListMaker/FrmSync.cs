@@ -30,12 +30,13 @@ namespace ContactListMaker
 
             InitVarClass InitVar = new InitVarClass();
             InitVar.InitVar(fieldName);
-            textBoxContactFile.Text = ".\\Contacts.cdb";
+            textBoxContactFile.Text = new CommandLine.Utility.Arguments(Environment.GetCommandLineArgs())["sqlite"];
         }  
         /// <summary>
-        /// Resolves the import and database paths, then deletes any existing database so
-        /// synchronization starts from an empty file. When the import file is missing it returns
-        /// before the delete, so the old database is kept.
+        /// Resolves the import and database paths, deletes any existing database and builds it
+        /// again from the export through Form1.ImportData; a later line of an ID replaces that
+        /// contact. When the import file is missing it returns before the delete, so the old
+        /// database is kept.
         /// </summary>
         private void LoadData()
         {
@@ -70,6 +71,17 @@ namespace ContactListMaker
             {
                 File.Delete(qrDBName);
             }
+
+            if (Form1.ImportData(importFile, qrDBName, argx["del"], fieldName, AppsType, VersionNo, progressBar1, true, ref RecordAdded, ref RecordUpdated))
+            {
+                MessageBox.Show("Contact record created=" + RecordAdded.ToString() + ", updated=" + RecordUpdated.ToString());
+            }
+        }
+
+        private void BtnStart_Click(object sender, EventArgs e)
+        {
+            LoadData();
+            this.Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -101,6 +113,7 @@ namespace ContactListMaker
             BtnStart.TabIndex = 3;
             BtnStart.Text = "Start";
             BtnStart.UseVisualStyleBackColor = true;
+            BtnStart.Click += new EventHandler(BtnStart_Click);
 
             // 
             // labelContactFile
