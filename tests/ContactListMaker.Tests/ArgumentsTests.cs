@@ -1,0 +1,20 @@
+using CommandLine.Utility;
+using Xunit;
+
+namespace ContactListMaker.Tests
+{
+    public class ArgumentsTests
+    {
+        [Fact]
+        public void ReadsEverySwitchForm()
+        {
+            Arguments args = new Arguments(new[] { "-file", "\"a b.txt\"", "/sqlite:out.cdb", "--del=Y", "-file", "other.txt", "-sync" });
+
+            Assert.Equal("a b.txt", args["file"]);
+            Assert.Equal("out.cdb", args["sqlite"]);
+            Assert.Equal("Y", args["del"]);
+            Assert.Equal("true", args["sync"]);
+            Assert.Null(args["setting"]);
+        }
+    }
+}
