@@ -8,9 +8,9 @@ namespace ContactListMaker.Tests
         [Fact]
         public void ReadsEverySwitchForm()
         {
-            Arguments args = new Arguments(new[] { "-file", "\"a b.txt\"", "/sqlite:out.cdb", "--del=Y", "-file", "other.txt", "-sync" });
+            Arguments args = new Arguments(new[] { "-file", "\"C:\\a b=c.txt\"", "/sqlite:out.cdb", "--del=Y", "-file", "other.txt", "-sync" });
 
-            Assert.Equal("a b.txt", args["file"]);
+            Assert.Equal(@"C:\a b=c.txt", args["file"]);
             Assert.Equal("out.cdb", args["sqlite"]);
             Assert.Equal("Y", args["del"]);
             Assert.Equal("true", args["sync"]);

@@ -42,6 +42,10 @@ namespace CommandLine.Utility
 				// possible enclosed value (=,:)
 				Parts = Spliter.Split(Txt, 3);
 
+				// A token that does not start with -, -- or / is a bare value, even when it holds
+				// = or : as a drive letter does.
+				if (Parts[0] != "") { Parts = new string[] { Txt }; }
+
 				// One part means a bare value, two a switch alone, and three a switch with an
 				// attached value.
 				switch (Parts.Length)
