@@ -19,6 +19,7 @@ namespace ImageFunction
             Bitmap bmpImage = new Bitmap(img);
             Bitmap bmpCrop = bmpImage.Clone(cropArea,
             bmpImage.PixelFormat);
+            bmpImage.Dispose();
             return (System.Drawing.Image)(bmpCrop);
         }
 
@@ -105,6 +106,7 @@ namespace ImageFunction
 
                   // This replaces the target-sized bitmap made above, so the output has no padding
                   // on the scaled edge.
+                  smallImage.Dispose();
                   if (Width_is_greater == true)
                   {
                       smallImage = new Bitmap(imageSize.Width, workingSize.Height);
@@ -131,6 +133,7 @@ namespace ImageFunction
                   // The full source rectangle is drawn into workingSize, which matches the new
                   // bitmap.
                   g.DrawImage(mg, rectDestination, 0, 0, mg.Width, mg.Height, GraphicsUnit.Pixel);
+                  g.Dispose();
 
                   return (Bitmap)smallImage;
               }
