@@ -115,6 +115,8 @@ namespace ContactListMaker
 
             myConn.ConnectionString = "Data Source=" + pFileToCreate + ";Version=3";
 
+            StreamReader r = null;
+
            
             
 
@@ -125,7 +127,7 @@ namespace ContactListMaker
                 CreateVersion(myConn, pAppsType, pVersionNo);
 
                 SQLiteCommand sqlcmd = myConn.CreateCommand();
-                StreamReader r = new StreamReader(pFileToImport);
+                r = new StreamReader(pFileToImport);
 
                 pProgressBar.Maximum = 0;
 
@@ -218,8 +220,17 @@ namespace ContactListMaker
                                 if (hdrInfo[j].Trim().ToUpper() == pFieldName[77].ToUpper())
                                 {
                                     // The picture column holds a file path; a missing file stores
-                                    // a one-byte empty blob instead of null.
-                                    picContent = ReadBlobFile(pInfo[j]);
+                                    // a one-byte empty blob instead of null, and so does a file that
+                                    // is not an image, after a message.
+                                    try
+                                    {
+                                        picContent = ReadBlobFile(pInfo[j]);
+                                    }
+                                    catch (Exception err)
+                                    {
+                                        MessageBox.Show("Picture file error. " + pInfo[0] + System.Environment.NewLine + pInfo[j] + System.Environment.NewLine + err.Message);
+                                        picContent = null;
+                                    }
 
                                     if (picContent == null)
                                     {
@@ -262,8 +273,8 @@ namespace ContactListMaker
                     }
 
 
-                    // A failing row shows a message and the import moves on. pInfo[1] needs the
-                    // row to have at least two columns.
+                    // A failing row shows a message and the import moves on with a new command,
+                    // as the failed one cannot run again. A one-column row shows a blank name.
                     try
                     {
                         // In a synchronisation the later line of a stored ID replaces that contact.
@@ -281,7 +292,10 @@ namespace ContactListMaker
                     }
                     catch (Exception err)
                     {
-                        MessageBox.Show("Insert contact record error. " + pInfo[0] + System.Environment.NewLine + pInfo[1] + System.Environment.NewLine + err.Message);
+                        MessageBox.Show("Insert contact record error. " + pInfo[0] + System.Environment.NewLine + (pInfo.Length > 1 ? pInfo[1] : "") + System.Environment.NewLine + err.Message);
+                        sqlcmd.Dispose();
+                        sqlcmd = myConn.CreateCommand();
+                        sqlcmd.CommandText = insertSQL;
 
                     }
 
@@ -310,6 +324,11 @@ namespace ContactListMaker
             {
                 MessageBox.Show(e.Message);
                 return false;
+            }
+            finally
+            {
+                if (r != null) { r.Close(); }
+                myConn.Close();
             }
 
             return true;
@@ -365,7 +384,9 @@ namespace ContactListMaker
 
                     if (myBitmap.Width > 240 || myBitmap.Height > 280)
                     {
-                        myBitmap = (Bitmap)ImgFunction.Resize(myBitmap, new System.Drawing.Size(240, 245));
+                        Bitmap bmpOriginal = myBitmap;
+                        myBitmap = (Bitmap)ImgFunction.Resize(bmpOriginal, new System.Drawing.Size(240, 245));
+                        bmpOriginal.Dispose();
 
                         MemoryStream msUpdated = new MemoryStream();
                         myBitmap.Save(msUpdated,ImageFormat.Jpeg);
@@ -519,10 +540,10 @@ namespace ContactListMaker
             sqlcmd.CommandText = "INSERT INTO settings(settype, setValue,setFlag) VALUES (@setType, @setValue, @setFlag)";
 
 
-            // Starts at 1 to skip the marker cell, and stops at the first blank value.
+            // Starts at 1 to skip the marker cell, and stops at the first blank or unset value.
             for (int i = 1; i < pDec.Length; i++)
             {
-                if (pDec[i].Trim() == "" || pDec[i] == null) { break; }
+                if (pDec[i] == null || pDec[i].Trim() == "") { break; }
 
                 if (pDecField.Trim() == "") { pDecField = pDec[i]; } else { pDecField = pDecField.Trim() + "," + pDec[i]; }
 

@@ -23,13 +23,14 @@ namespace ContactListMaker.Tests
                 "#FMTDECIMAL|2|0",
                 "C1|Ann Lee|Acme+##+Co|one+--+two+##+three|" + photo + "|555-1",
                 "C2|Bob Ray|Beta||" + Path.Combine(dir, "none.png") + "|555-2",
-                "C1|Ann Again|Gamma" });
+                "C1|Ann Again|Gamma",
+                "C3|Cy Dee|Delta||contact.txt|555-3" });
 
-            // The repeated ID's insert error, then "Contact record created=2".
-            Assert.Equal(2, Run(dir, null, "-file", "contact.txt", "-sqlite", "out.cdb", "-del", "Y"));
+            // The repeated ID's insert error, C3's picture error, then "Contact record created=3".
+            Assert.Equal(3, Run(dir, null, "-file", "contact.txt", "-sqlite", "out.cdb", "-del", "Y"));
 
             string db = Path.Combine(dir, "out.cdb");
-            Assert.Equal(new[] { "C1|Ann Lee|Acme|Co|one" + Environment.NewLine + "two|three|555-1||FFD8", "C2|Bob Ray|Beta||555-2||00" },
+            Assert.Equal(new[] { "C1|Ann Lee|Acme|Co|one" + Environment.NewLine + "two|three|555-1||FFD8", "C2|Bob Ray|Beta||555-2||00", "C3|Cy Dee|Delta||555-3||00" },
                 TestData.Query(db, "SELECT ID, Name, CompanyName, Notes, Phone1, JobTitle, hex(substr(PictureBlob, 1, 2)) FROM Contacts ORDER BY ID"));
             Assert.Equal(new[] { "101|ID|Contact ID|1|-1", "101|Name|Full Name|2|-1", "101|CompanyName|Company|3|-1", "101|Notes|Memo|0|-1", "101|Picture|Photo|0|-1", "101|Phone1|Phone|4|-1", "104|2,0|||" },
                 TestData.Query(db, "SELECT SetType, SetValue, ColDisplayName, ColOrder, ColWidth FROM Settings ORDER BY rowid"));
