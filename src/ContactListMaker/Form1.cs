@@ -21,7 +21,7 @@ namespace ContactListMaker
         /// Field names come from InitVarClass; entry 76 is the notes field and 77 the picture
         /// field, and a blank entry ends the list.
         /// </summary>
-        string[] fieldName = new string[200];
+        string[] fieldName = new string[ConstGrp.CONTLISTMAXFIELD];
         string VersionNo = ConstGrp.VersionNo;
         string AppsType = ConstGrp.AppsType;
 
@@ -88,9 +88,9 @@ namespace ContactListMaker
         /// </summary>
         internal static bool ImportData(string pFileToImport, string pFileToCreate, string pIsDelFile, string[] pFieldName, string pAppsType, string pVersionNo, ProgressBar pProgressBar, bool pSync, ref int pRecordAdded, ref int pRecordUpdated)
         {
-            string[] pInfo = new string[200];
-            string[] hdrInfo = new string[200];
-            string[] colDisplayName = new string[200];
+            string[] pInfo = new string[ConstGrp.CONTLISTMAXFIELD];
+            string[] hdrInfo = new string[ConstGrp.CONTLISTMAXFIELD];
+            string[] colDisplayName = new string[ConstGrp.CONTLISTMAXFIELD];
 
             string[] decInfo = new string[10];
 

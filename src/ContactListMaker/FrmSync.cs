@@ -17,10 +17,9 @@ namespace ContactListMaker
         private Label labelContactFile;
         private TextBox textBoxContactFile;
         /// <summary>
-        /// Sized to the same 200 as ConstGrp.CONTLISTMAXFIELD; InitVar writes names into slots 0 to
-        /// 158 and blanks the rest.
+        /// InitVar writes names into slots 0 to 158 and blanks the rest.
         /// </summary>
-        private string[] fieldName = new string[200];
+        private string[] fieldName = new string[ConstGrp.CONTLISTMAXFIELD];
         private string VersionNo = ConstGrp.VersionNo;
         private string AppsType = ConstGrp.AppsType;
 
