@@ -391,7 +391,6 @@ namespace ContactListMaker
                         MemoryStream msUpdated = new MemoryStream();
                         myBitmap.Save(msUpdated,ImageFormat.Jpeg);
 
-                        data = null;
                         data = msUpdated.ToArray();
 
                         ms.Close();

@@ -20,7 +20,7 @@ namespace ImageFunction
             Bitmap bmpCrop = bmpImage.Clone(cropArea,
             bmpImage.PixelFormat);
             bmpImage.Dispose();
-            return (System.Drawing.Image)(bmpCrop);
+            return bmpCrop;
         }
 
 
@@ -52,13 +52,13 @@ namespace ImageFunction
             int destHeight = (int)(sourceHeight * nPercent);
 
             Bitmap b = new Bitmap(destWidth, destHeight);
-            Graphics g = Graphics.FromImage((System.Drawing.Image)b);
+            Graphics g = Graphics.FromImage(b);
             g.InterpolationMode = InterpolationMode.HighQualityBicubic;
 
             g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
             g.Dispose();
 
-            return (System.Drawing.Image)b;
+            return b;
         }
 
        
@@ -135,7 +135,7 @@ namespace ImageFunction
                   g.DrawImage(mg, rectDestination, 0, 0, mg.Width, mg.Height, GraphicsUnit.Pixel);
                   g.Dispose();
 
-                  return (Bitmap)smallImage;
+                  return smallImage;
               }
        
         /// <summary>
