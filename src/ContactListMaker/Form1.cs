@@ -88,7 +88,7 @@ namespace ContactListMaker
         /// </summary>
         internal static bool ImportData(string pFileToImport, string pFileToCreate, string pIsDelFile, string[] pFieldName, string pAppsType, string pVersionNo, ProgressBar pProgressBar, bool pSync, ref int pRecordAdded, ref int pRecordUpdated)
         {
-            string[] pInfo = new string[ConstGrp.CONTLISTMAXFIELD];
+            string[] rowInfo = new string[ConstGrp.CONTLISTMAXFIELD];
             string[] hdrInfo = new string[ConstGrp.CONTLISTMAXFIELD];
             string[] colDisplayName = new string[ConstGrp.CONTLISTMAXFIELD];
 
@@ -193,7 +193,7 @@ namespace ContactListMaker
                     // Lets the window repaint every tenth line during a long import.
                     if (cntHdr % 10 == 0) { Application.DoEvents(); }
 
-                    pInfo = tmp.Split(delimitChars);
+                    rowInfo = tmp.Split(delimitChars);
 
                     // Every known field gets a parameter for each row, blank when the export has
                     // no such column, so all the INSERT placeholders are bound. AddWithValue
@@ -209,7 +209,7 @@ namespace ContactListMaker
                         {
                             // Columns past the row's last value are treated as absent, so short
                             // rows get blanks.
-                            if (hdrInfo[j].Trim() == "" || hdrInfo[j] == null || j >= pInfo.Length)
+                            if (hdrInfo[j].Trim() == "" || hdrInfo[j] == null || j >= rowInfo.Length)
                             {
                                 break;
                             }
@@ -224,11 +224,11 @@ namespace ContactListMaker
                                     // is not an image, after a message.
                                     try
                                     {
-                                        picContent = ReadBlobFile(pInfo[j]);
+                                        picContent = ReadBlobFile(rowInfo[j]);
                                     }
                                     catch (Exception err)
                                     {
-                                        MessageBox.Show("Picture file error. " + pInfo[0] + System.Environment.NewLine + pInfo[j] + System.Environment.NewLine + err.Message);
+                                        MessageBox.Show("Picture file error. " + rowInfo[0] + System.Environment.NewLine + rowInfo[j] + System.Environment.NewLine + err.Message);
                                         picContent = null;
                                     }
 
@@ -245,13 +245,13 @@ namespace ContactListMaker
                                 {  // NOTES
                                     // In notes, "+--+" is a line break and "+##+" an escaped pipe,
                                     // so notes can span lines and hold the delimiter.
-                                    dataValueTxt = pInfo[j].Replace("+--+", System.Environment.NewLine);
+                                    dataValueTxt = rowInfo[j].Replace("+--+", System.Environment.NewLine);
                                     dataValueTxt = dataValueTxt.Replace("+##+", "|");
                                     sqlcmd.Parameters.AddWithValue("@" + pFieldName[i].Trim(), dataValueTxt);
                                 }
                                 else
                                 {
-                                   dataValueTxt = pInfo[j].Replace("+##+", "|");
+                                   dataValueTxt = rowInfo[j].Replace("+##+", "|");
                                    sqlcmd.Parameters.AddWithValue("@" + pFieldName[i].Trim(), dataValueTxt);
                                 }
 
@@ -292,7 +292,7 @@ namespace ContactListMaker
                     }
                     catch (Exception err)
                     {
-                        MessageBox.Show("Insert contact record error. " + pInfo[0] + System.Environment.NewLine + (pInfo.Length > 1 ? pInfo[1] : "") + System.Environment.NewLine + err.Message);
+                        MessageBox.Show("Insert contact record error. " + rowInfo[0] + System.Environment.NewLine + (rowInfo.Length > 1 ? rowInfo[1] : "") + System.Environment.NewLine + err.Message);
                         sqlcmd.Dispose();
                         sqlcmd = myConn.CreateCommand();
                         sqlcmd.CommandText = insertSQL;
@@ -531,7 +531,7 @@ namespace ContactListMaker
         /// </summary>
         private static void CreateSettingDecimalPlace(SQLiteConnection pConn, string[] pDec)
         {
-            string pDecField = "";
+            string decField = "";
 
 
             SQLiteCommand sqlcmd = pConn.CreateCommand();
@@ -544,14 +544,14 @@ namespace ContactListMaker
             {
                 if (pDec[i] == null || pDec[i].Trim() == "") { break; }
 
-                if (pDecField.Trim() == "") { pDecField = pDec[i]; } else { pDecField = pDecField.Trim() + "," + pDec[i]; }
+                if (decField.Trim() == "") { decField = pDec[i]; } else { decField = decField.Trim() + "," + pDec[i]; }
 
             }
 
-            if (pDecField.Trim() != "")
+            if (decField.Trim() != "")
             {
                 sqlcmd.Parameters.AddWithValue("@setType", "104");
-                sqlcmd.Parameters.AddWithValue("@setValue", pDecField);
+                sqlcmd.Parameters.AddWithValue("@setValue", decField);
                 sqlcmd.Parameters.AddWithValue("@setFlag", "");
 
                 sqlcmd.ExecuteNonQuery();
@@ -565,9 +565,9 @@ namespace ContactListMaker
             string[] args = System.Environment.GetCommandLineArgs();
             Arguments objArg = new Arguments(args);
 
-            string pSetting;
+            string setting;
 
-            pSetting = objArg["setting"];
+            setting = objArg["setting"];
 
         }
 

@@ -43,7 +43,7 @@ namespace ContactListMaker
 
             string[] arguments = Environment.GetCommandLineArgs();
             CommandLine.Utility.Arguments argx = new CommandLine.Utility.Arguments(arguments);
-            String qrDBName = ".\\Contacts.cdb";
+            String dbFileName = ".\\Contacts.cdb";
 
             RecordAdded = 0;
 
@@ -53,10 +53,10 @@ namespace ContactListMaker
             if (arguments.Length > 1)
             {
                 importFile = argx["file"];
-                qrDBName = argx["sqlite"];
-                if (qrDBName == null)
+                dbFileName = argx["sqlite"];
+                if (dbFileName == null)
                 {
-                    qrDBName = ".\\Contacts.cdb";
+                    dbFileName = ".\\Contacts.cdb";
                 }
             }
 
@@ -66,12 +66,12 @@ namespace ContactListMaker
                 return;
             }
 
-            if (File.Exists(qrDBName))
+            if (File.Exists(dbFileName))
             {
-                File.Delete(qrDBName);
+                File.Delete(dbFileName);
             }
 
-            if (Form1.ImportData(importFile, qrDBName, argx["del"], fieldName, AppsType, VersionNo, progressBar1, true, ref RecordAdded, ref RecordUpdated))
+            if (Form1.ImportData(importFile, dbFileName, argx["del"], fieldName, AppsType, VersionNo, progressBar1, true, ref RecordAdded, ref RecordUpdated))
             {
                 MessageBox.Show("Contact record created=" + RecordAdded.ToString() + ", updated=" + RecordUpdated.ToString());
             }
